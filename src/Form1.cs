@@ -763,7 +763,9 @@ namespace mylist2flvs
 				// 信号が非シグナル状態の場合、これを使用するスレッドはブロックされます 
 				//シグナル状態・・・はあらかじめ設定された条件が満たされた状態。Set()で信号を送った状態
 				//非シグナル状態はその反対。リセットした状態など。
-				if (appp.WaitForInputIdle())
+				// Mono always answers false here, so the answer is not waited on: a failed start has
+				// already thrown from Process.Start.
+				appp.WaitForInputIdle();
 					{
 						//起動成功ならこちら終了
 						//システムに終了要求を送信
