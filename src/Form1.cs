@@ -288,6 +288,8 @@ namespace mylist2flvs
 			// The body is read and thrown away. The login result is not checked here; a failed
 			// login shows up later as a download failure.
 			sr.ReadToEnd();
+			// Closing gives the connection back; Mono holds it after the last read of a short body.
+			sr.Close();
 			return cookie;
 		}
 
@@ -312,6 +314,8 @@ namespace mylist2flvs
 					StreamReader sr =
 					   new StreamReader(resStream);
 					string str = sr.ReadToEnd();
+					// Closing gives the connection back; Mono holds it after the last read of a short body.
+					sr.Close();
 					return str;
 				}
 				catch (System.Net.WebException ex)
@@ -659,6 +663,8 @@ namespace mylist2flvs
 			reader.XmlResolver = null;
 			XmlDocument doc = new XmlDocument();
 			doc.Load(reader); //読み込む
+			// Closing gives the connection back; an open one holds one of the two per server.
+			reader.Close();
 			XmlNodeList nodes = doc.GetElementsByTagName("item"); //itemタグを取得
 			int itemNum = 0;
 			int itemNumtx = 0;
@@ -744,6 +750,13 @@ namespace mylist2flvs
 
 		private void button3_Click(object sender, EventArgs e)
 		{
+			// Mono's Process.Start refuses a folder, so there the folder goes to xdg-open, the
+			// desktop's own opener.
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				System.Diagnostics.Process.Start("xdg-open", "\"" + textBox2.Text + "\"");
+				return;
+			}
 			System.Diagnostics.Process.Start(textBox2.Text);
 		}
 

@@ -94,8 +94,11 @@ class Site(BaseHTTPRequestHandler):
         for name, value in cookies:
             self.send_header("Set-Cookie", "%s=%s; Domain=.nicovideo.jp; Path=/" % (name, value))
         self.end_headers()
-        if self.command != "HEAD":
-            self.wfile.write(body)
+        try:
+            if self.command != "HEAD":
+                self.wfile.write(body)
+        except ConnectionResetError:  # the program stopped reading: its stop button
+            self.close_connection = True
 
     def cookie(self, name):
         jar = SimpleCookie(self.headers.get("Cookie", ""))
