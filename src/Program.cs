@@ -11,7 +11,6 @@ namespace mylist2flvs
 		[STAThread]
 		static void Main()
 		{
-			Application.EnableVisualStyles();
 			Application.Run(new Form1());
 		}
 	}
