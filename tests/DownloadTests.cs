@@ -49,13 +49,18 @@ namespace mylist2flvs.Tests
 			File.WriteAllText(Path.Combine(data, "mylist", number), string.Join("\n", lines) + "\n");
 		}
 
-		void Download(string url, string password, int wait)
+		void Start(string url, string password, int wait)
 		{
 			Ui.Save(mail, password, wait, false);
 			form = Ui.Open();
 			Ui.Get<TextBox>(form, "textBox1").Text = url;
 			Ui.Get<TextBox>(form, "textBox2").Text = folder;
 			Ui.Click(form, "button1");
+		}
+
+		void Download(string url, string password, int wait)
+		{
+			Start(url, password, wait);
 			Assert.IsTrue(Ui.Pump(() => !form.bg1.IsBusy, 60), form.textBox3.Text);
 		}
 
@@ -96,11 +101,7 @@ namespace mylist2flvs.Tests
 			byte[] first = Video("sm121", 30000000);
 			Video("sm122", 1000);
 			Mylist("121", "sm121 big", "sm122 next");
-			Ui.Save(mail, pass, 2, false);
-			form = Ui.Open();
-			Ui.Get<TextBox>(form, "textBox1").Text = "http://www.nicovideo.jp/mylist/121";
-			Ui.Get<TextBox>(form, "textBox2").Text = folder;
-			Ui.Click(form, "button1");
+			Start("http://www.nicovideo.jp/mylist/121", pass, 2);
 			Assert.IsTrue(Ui.Pump(() => File.Exists(Path.Combine(folder, "big.flv")), 60), form.textBox3.Text);
 			Ui.Click(form, "button1");
 			Assert.AreEqual(Ui.Ready, Ui.Get<Button>(form, "button1").Text);
