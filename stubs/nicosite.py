@@ -134,20 +134,21 @@ class Site(BaseHTTPRequestHandler):
             return self.answer(200, b"<html>watch</html>", cookies=[("nicohistory", history)])
         if host == "www.nicovideo.jp" and path.startswith("/api/getflv/"):
             vid = path[len("/api/getflv/"):]
+            file = video(vid)
             if self.cookie("user_session") not in sessions:
                 body = "closed=1&done=true"
-            elif not video(vid):
+            elif not file:
                 body = "error=invalid_v1&done=true"
             else:
-                body = "thread_id=%d&l=%d&url=%s&done=true" % (abs(hash(vid)) % 10 ** 9, os.path.getsize(video(vid)),
+                body = "thread_id=%d&l=%d&url=%s&done=true" % (abs(hash(vid)) % 10 ** 9, os.path.getsize(file),
                                                               quote("http://%s/smile?v=%s" % (FILE_HOST, vid), safe=""))
             return self.answer(200, body.encode("ascii"), "text/plain")
         if host == FILE_HOST and path == "/smile":
             vid = query.get("v", [""])[0]
-            history = self.cookie("nicohistory")
-            if not video(vid) or history not in histories or not history.startswith(vid + ":"):
+            history, file = self.cookie("nicohistory"), video(vid)
+            if not file or history not in histories or not history.startswith(vid + ":"):
                 return self.answer(403)
-            with open(video(vid), "rb") as f:
+            with open(file, "rb") as f:
                 return self.answer(200, f.read(), "video/x-flv")
         return self.answer(404)
 
