@@ -370,25 +370,44 @@ namespace mylist2flvs
 			int bytesread;
 			int allread = 0;
 			int n = 0;
-			while ((bytesread = stre.Read(bytes, 0, bytes.Length)) > 0)
+			try
 			{
-				fst.Write(bytes, 0, bytesread);
-				allread += bytesread;
-				n++;
-				if (n == 50)
+				while ((bytesread = stre.Read(bytes, 0, bytes.Length)) > 0)
 				{
-					rest_("受信合計: " + ((float)allread / 1024 / 1024).ToString() + " MB");
-					n = 0;
+					fst.Write(bytes, 0, bytesread);
+					allread += bytesread;
+					n++;
+					if (n == 50)
+					{
+						rest_("受信合計: " + ((float)allread / 1024 / 1024).ToString() + " MB");
+						n = 0;
+					}
+					// On cancel the partial file is deleted. Otherwise the next run would find it and
+					// skip it as already downloaded.
+					if (cancel_ == 1)
+					{
+						invoke_check = 0;
+						fst.Close();
+						stre.Close();
+						File.Delete(fpath_);
+						return;
+					}
 				}
-				// On cancel the partial file is deleted. Otherwise the next run would find it and
-				// skip it as already downloaded.
-				if (cancel_ == 1)
+				// Mono ends a body that the server cut short as if it were complete.
+				if (allread < res.ContentLength)
 				{
-					fst.Close();
-					stre.Close();
-					File.Delete(fpath_);
-					return;
+					throw new IOException("受信が途中で終わりました。");
 				}
+			}
+			catch
+			{
+				// A dropped connection or a failed read leaves a partial file; it is deleted like a
+				// cancelled one, and flvd's caller reports the failure.
+				invoke_check = 0;
+				fst.Close();
+				stre.Close();
+				File.Delete(fpath_);
+				throw;
 			}
 			// Resets the progress line state so the next file's first progress message adds a new
 			// line instead of replacing one.
@@ -646,7 +665,19 @@ namespace mylist2flvs
 			dirpath = modifypath(dirpath);
 
 			//クッキーコンテナ
-			CookieContainer cookie = login(mail, pass);
+			CookieContainer cookie;
+			try
+			{
+				cookie = login(mail, pass);
+			}
+			catch (System.Net.WebException ex)
+			{
+				rest("Web例外: " + ex.Status);
+				rest("スレッドが終了しました。");
+				rest_t("ダウンロード（Enterキーで開始）");
+				rest_ce("");
+				return;
+			}
 
 			// An empty result means a web or URL error that gethtml has already logged.
 			string html = gethtml(cookie, mylist, "");
@@ -662,7 +693,20 @@ namespace mylist2flvs
 			XmlTextReader reader = new XmlTextReader(mylist);
 			reader.XmlResolver = null;
 			XmlDocument doc = new XmlDocument();
-			doc.Load(reader); //読み込む
+			try
+			{
+				doc.Load(reader); //読み込む
+			}
+			catch (XmlException ex)
+			{
+				// The URL answered with a page that is not a feed.
+				reader.Close();
+				rest(ex.Message);
+				rest("スレッドが終了しました。");
+				rest_t("ダウンロード（Enterキーで開始）");
+				rest_ce("");
+				return;
+			}
 			// Closing gives the connection back; an open one holds one of the two per server.
 			reader.Close();
 			XmlNodeList nodes = doc.GetElementsByTagName("item"); //itemタグを取得

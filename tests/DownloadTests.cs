@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -15,6 +19,7 @@ namespace mylist2flvs.Tests
 		static readonly string data = Environment.GetEnvironmentVariable("STUB_DATA");
 		static readonly string mail = Environment.GetEnvironmentVariable("STUB_MAIL");
 		static readonly string pass = Environment.GetEnvironmentVariable("STUB_PASSWORD");
+		static readonly IWebProxy site = WebRequest.DefaultWebProxy;
 		Form1 form;
 		string folder;
 
@@ -27,6 +32,7 @@ namespace mylist2flvs.Tests
 		[TearDown]
 		public void Close()
 		{
+			WebRequest.DefaultWebProxy = site;
 			form.Dispose();
 			if (Directory.Exists(folder))
 			{
@@ -120,6 +126,73 @@ namespace mylist2flvs.Tests
 			Mylist("131", "sm131 query");
 			Download("http://www.nicovideo.jp/mylist/131?rss=2.0", pass, 0);
 			Assert.AreEqual(video, File.ReadAllBytes(Path.Combine(folder, "query.flv")), form.textBox3.Text);
+		}
+
+		[Test]
+		public void ALoginThatCannotConnectGivesTheButtonBackForTheNextRun()
+		{
+			byte[] video = Video("sm141", 1000);
+			Mylist("141", "sm141 again");
+			WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+			Start("http://www.nicovideo.jp/mylist/141", pass, 0);
+			Assert.IsTrue(Ui.Pump(() => !form.bg1.IsBusy, 30));
+			Assert.AreEqual(Ui.Ready, Ui.Get<Button>(form, "button1").Text, form.textBox3.Text);
+			WebRequest.DefaultWebProxy = site;
+			Ui.Click(form, "button1");
+			Assert.IsTrue(Ui.Pump(() => !form.bg1.IsBusy, 60));
+			Assert.AreEqual(video, File.ReadAllBytes(Path.Combine(folder, "again.flv")), form.textBox3.Text);
+		}
+
+		[Test]
+		public void AConnectionCutDuringAVideoLeavesNoFileToSkip()
+		{
+			Video("sm151", 2000);
+			Mylist("151", "sm151 cut");
+			TcpListener fileHost = new TcpListener(IPAddress.Loopback, 0);
+			fileHost.Start();
+			// The file host answers with half of the bytes it announces, then closes the connection.
+			new Thread(() =>
+			{
+				using (Socket client = fileHost.AcceptSocket())
+				{
+					byte[] request = new byte[4096];
+					string head = "";
+					while (!head.Contains("\r\n\r\n"))
+					{
+						head += Encoding.ASCII.GetString(request, 0, client.Receive(request));
+					}
+					client.Send(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2000\r\n\r\n" + new string('x', 1000)));
+				}
+			}) { IsBackground = true }.Start();
+			WebRequest.DefaultWebProxy = new FileHostAt(fileHost.LocalEndpoint);
+			Download("http://www.nicovideo.jp/mylist/151", pass, 0);
+			fileHost.Stop();
+			StringAssert.Contains("ダウンロードに失敗しました。", form.textBox3.Text);
+			Assert.IsFalse(File.Exists(Path.Combine(folder, "cut.flv")));
+			Assert.AreEqual(Ui.Ready, Ui.Get<Button>(form, "button1").Text);
+		}
+
+		/// <summary>Sends the file host's requests to a server of the test's own and the rest to the stand-in.</summary>
+		class FileHostAt : IWebProxy
+		{
+			readonly Uri fileHost;
+
+			public FileHostAt(EndPoint end)
+			{
+				fileHost = new Uri("http://" + end);
+			}
+
+			public Uri GetProxy(Uri uri)
+			{
+				return uri.Host == "smile.nicovideo.jp" ? fileHost : site.GetProxy(uri);
+			}
+
+			public bool IsBypassed(Uri uri)
+			{
+				return false;
+			}
+
+			public ICredentials Credentials { get; set; }
 		}
 	}
 }
