@@ -832,7 +832,8 @@ namespace mylist2flvs
 				}
 				catch (Exception ex)
 				{
-					rest("再起動できませんでした。");
+					// This runs on the UI thread, where rest would wait on itself.
+					restnew("再起動できませんでした。");
 				}
 		}
 
