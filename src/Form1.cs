@@ -133,28 +133,28 @@ namespace mylist2flvs
 				button1.Click += new System.EventHandler(this.button1_Click_);
 				button1.Refresh();
 				
-				int hoge = 0;
+				int missing = 0;
 				if (mail == "")
 				{
 					restnew("メールアドレス（ユーザー設定）の値が空です。");
-					hoge = 1;
+					missing = 1;
 				}
 				if (pass == "")
 				{
 					restnew("パスワード（ユーザー設定）の値が空です。");
-					hoge = 1;
+					missing = 1;
 				}
 				if (mylist == "")
 				{
 					restnew("マイリストのURLが指定されていません。");
-					hoge = 1;
+					missing = 1;
 				}
 				if (dirpath == "")
 				{
 					restnew("ファイルの保存先が指定されていません。");
-					hoge = 1;
+					missing = 1;
 				}
-				if (hoge == 1)
+				if (missing == 1)
 				{
 					// Marks the run as cancelled so that a later cmain or flvd call returns at
 					// once.
@@ -164,7 +164,7 @@ namespace mylist2flvs
 					button1.Click -= new System.EventHandler(this.button1_Click);
 					button1.Click += new System.EventHandler(this.button1_Click);
 					button1.Refresh();
-					hoge = 0;
+					missing = 0;
 					restnew("中止しました。");
 					return;
 				}
@@ -241,17 +241,17 @@ namespace mylist2flvs
 			/// ログインして、クッキーを取得する。
 			/// 
 			//POSTするパラメータの生成
-			Hashtable ni = new Hashtable();
-			ni.Add("mail", mail);
-			ni.Add("password", pass);
-			ni["next_url"] = "/";
-			System.Collections.IDictionaryEnumerator Isho = ni.GetEnumerator();
+			Hashtable postparams = new Hashtable();
+			postparams.Add("mail", mail);
+			postparams.Add("password", pass);
+			postparams["next_url"] = "/";
+			System.Collections.IDictionaryEnumerator param = postparams.GetEnumerator();
 			string postdata = "";
-			while (Isho.MoveNext())
+			while (param.MoveNext())
 			{
 				// Hashtable order is not fixed, so the parameter order can change. The trailing
 				// '&' is left on.
-				postdata += String.Format("{0}={1}&", Isho.Key, HttpUtility.UrlEncode(Convert.ToString(Isho.Value)));
+				postdata += String.Format("{0}={1}&", param.Key, HttpUtility.UrlEncode(Convert.ToString(param.Value)));
 			}
 
 			// ASCII is enough because UrlEncode output contains only ASCII characters.
@@ -328,9 +328,9 @@ namespace mylist2flvs
 				}
 
 			}
-			catch (System.UriFormatException erro)
+			catch (System.UriFormatException ex)
 			{
-				rest(erro.Message);
+				rest(ex.Message);
 				rest_ce("");
 				return "";
 			}
@@ -449,25 +449,25 @@ namespace mylist2flvs
 				string url = "http://www.nicovideo.jp/api/getflv/" + smid;
 				string html = gethtml(cook, url, veurl);
 				char[] amp = "&".ToCharArray();
-				string[] htm = html.Split(amp);
-				System.Collections.IEnumerator hoge = htm.GetEnumerator();
-				char[] eqw = "=".ToCharArray();
-				Hashtable hoge1 = new Hashtable();
-				while (hoge.MoveNext())
+				string[] pairs = html.Split(amp);
+				System.Collections.IEnumerator pair = pairs.GetEnumerator();
+				char[] equal = "=".ToCharArray();
+				Hashtable flvinfo = new Hashtable();
+				while (pair.MoveNext())
 				{
-					object ie = hoge.Current;
+					object ie = pair.Current;
 					string ie1 = ie.ToString();
-					string[] hoge2 = ie1.Split(eqw);
+					string[] keyvalue = ie1.Split(equal);
 					// Each "key=value" pair is split on '='. A part with no '=' or a repeated key
 					// throws here, and so does an empty response from gethtml. cmain catches this
 					// and reports a failed download.
-					hoge1.Add(hoge2[0], hoge2[1]);
+					flvinfo.Add(keyvalue[0], keyvalue[1]);
 				}
-				hoge1.GetEnumerator();
+				flvinfo.GetEnumerator();
 				// The "url" entry arrives URL-encoded and is decoded before use as the file
 				// address.
-				string url2 = HttpUtility.UrlDecode(hoge1["url"].ToString());
-				getbin(cook, url2, veurl, filename);
+				string flvurl = HttpUtility.UrlDecode(flvinfo["url"].ToString());
+				getbin(cook, flvurl, veurl, filename);
 				if (cancel_ == 1)
 				{
 					return cook;
@@ -609,27 +609,27 @@ namespace mylist2flvs
 		public void invoke_()
 		{
 			string sss = textBox3.Text;
-			char[] sali = "\r".ToCharArray();
-			string[] list = sss.Split(sali);
-			int hy = 0;
-			string hogee = "";
-			foreach(string han in list)
+			char[] cr = "\r".ToCharArray();
+			string[] lines = sss.Split(cr);
+			int index = 0;
+			string kept = "";
+			foreach(string line in lines)
 			{
 				if (invoke_check == 1) //改行をしたら
 				{
-					if(hy != 0)
+					if(index != 0)
 					{
-						hogee = hogee + han + "\r"; //最初の\rを消して出力
+						kept = kept + line + "\r"; //最初の\rを消して出力
 					}
 				}
 				else if(invoke_check == 0) //改行してないなら
 				{
-					hogee = hogee + han + "\r"; //そのまま出力
+					kept = kept + line + "\r"; //そのまま出力
 					invoke_check = 1; //以降から消すためにtrueを代入
 				}
-				hy++;
+				index++;
 			}
-			textBox3.Text = statusb + "\r\n" + hogee;
+			textBox3.Text = statusb + "\r\n" + kept;
 		}
 		//メインスレッドを制御する命令 
 		private void rest_(string str_)
@@ -713,7 +713,7 @@ namespace mylist2flvs
 			int itemNum = 0;
 			int itemNumtx = 0;
 			//まずループして
-			char[] schr = "/".ToCharArray();
+			char[] slash = "/".ToCharArray();
 			try
 			{
 				// Runs until an item with empty text, or until the index runs past the list and
@@ -728,10 +728,10 @@ namespace mylist2flvs
 					}
 					// The video id is the last path segment of the link, e.g. ".../watch/sm9"
 					// gives "sm9".
-					string[] smidu = tags["link"].ToString().Split(schr);
+					string[] linkparts = tags["link"].ToString().Split(slash);
 					try
 					{
-						cookie = flvd(cookie, dirpath, tags["title"].ToString(), smidu[smidu.Length - 1]);
+						cookie = flvd(cookie, dirpath, tags["title"].ToString(), linkparts[linkparts.Length - 1]);
 					}
 					catch (Exception ex)
 					{
@@ -753,7 +753,7 @@ namespace mylist2flvs
 					itemNum++;
 				}
 			}
-			catch (System.Exception path)
+			catch (System.Exception ex)
 			{
 				// The item loop has no length check, so this catch is its normal exit: once
 				// itemNum passes the last item, nodes[itemNum] is null and reading InnerText
@@ -814,7 +814,7 @@ namespace mylist2flvs
 			//起動確認
 			try
 			{
-				System.Diagnostics.Process appp = System.Diagnostics.Process.Start(Application.ExecutablePath);
+				System.Diagnostics.Process process = System.Diagnostics.Process.Start(Application.ExecutablePath);
 
 				//起動したアプリケーションの入力を受け付ける状態になるまで待機
 				// 信号が非シグナル状態の場合、これを使用するスレッドはブロックされます 
@@ -822,7 +822,7 @@ namespace mylist2flvs
 				//非シグナル状態はその反対。リセットした状態など。
 				// Mono always answers false here, so the answer is not waited on: a failed start has
 				// already thrown from Process.Start.
-				appp.WaitForInputIdle();
+				process.WaitForInputIdle();
 					{
 						//起動成功ならこちら終了
 						//システムに終了要求を送信
