@@ -14,7 +14,7 @@ namespace mylist2flvs
 {
 	public partial class Form1 : System.Windows.Forms.Form
 	{
-		public BackgroundWorker bg1 = (new BackgroundWorker());
+		public BackgroundWorker bg1 = new BackgroundWorker();
 		public static Point pog = new Point();
 
 		public Form1()
@@ -164,7 +164,6 @@ namespace mylist2flvs
 					button1.Click -= new System.EventHandler(this.button1_Click);
 					button1.Click += new System.EventHandler(this.button1_Click);
 					button1.Refresh();
-					missing = 0;
 					restnew("中止しました。");
 					return;
 				}
@@ -220,10 +219,9 @@ namespace mylist2flvs
 			{
 				folderBrowserDialog1.SelectedPath = textBox2.Text; //読み込んだディレクトリをセット
 			}
-			FolderBrowserDialog teki = folderBrowserDialog1; //変数teki
-			if (teki.ShowDialog(this) == DialogResult.OK) //もしもディレクトリを選択したら
+			if (folderBrowserDialog1.ShowDialog(this) == DialogResult.OK) //もしもディレクトリを選択したら
 			{
-				textBox2.Text = teki.SelectedPath; //textBox2にディレクトリを入れて表示する
+				textBox2.Text = folderBrowserDialog1.SelectedPath; //textBox2にディレクトリを入れて表示する
 			}
 
 		}
@@ -237,7 +235,7 @@ namespace mylist2flvs
 
 		public CookieContainer login(string mail, string pass)
 		{
-			rest("ログインを開始します。\r\nメールアドレス: " + mylist2flvs.Properties.Settings.Default.user_address.ToString() + "\r\nパスワード: ******");
+			rest("ログインを開始します。\r\nメールアドレス: " + mylist2flvs.Properties.Settings.Default.user_address + "\r\nパスワード: ******");
 			/// ログインして、クッキーを取得する。
 			/// 
 			//POSTするパラメータの生成
@@ -342,11 +340,11 @@ namespace mylist2flvs
 				return;
 			}
 			//どっかから持ってきたやつ
-			WebRequest wreqV = (HttpWebRequest)WebRequest.Create(veurl);
+			HttpWebRequest wreqV = (HttpWebRequest)WebRequest.Create(veurl);
 			cook_ = cook;
 			veurl_ = veurl;
 			fpath_ = fpath;
-			((HttpWebRequest)wreqV).CookieContainer = cook;
+			wreqV.CookieContainer = cook;
 			// The watch page is requested first with the same cookie container, so any cookies it
 			// sets go along with the file request.
 			WebResponse wresV = wreqV.GetResponse();
@@ -455,15 +453,12 @@ namespace mylist2flvs
 				Hashtable flvinfo = new Hashtable();
 				while (pair.MoveNext())
 				{
-					object ie = pair.Current;
-					string ie1 = ie.ToString();
-					string[] keyvalue = ie1.Split(equal);
+					string[] keyvalue = pair.Current.ToString().Split(equal);
 					// Each "key=value" pair is split on '='. A part with no '=' or a repeated key
 					// throws here, and so does an empty response from gethtml. cmain catches this
 					// and reports a failed download.
 					flvinfo.Add(keyvalue[0], keyvalue[1]);
 				}
-				flvinfo.GetEnumerator();
 				// The "url" entry arrives URL-encoded and is decoded before use as the file
 				// address.
 				string flvurl = HttpUtility.UrlDecode(flvinfo["url"].ToString());
@@ -608,9 +603,8 @@ namespace mylist2flvs
 		/// </summary>
 		public void invoke_()
 		{
-			string sss = textBox3.Text;
 			char[] cr = "\r".ToCharArray();
-			string[] lines = sss.Split(cr);
+			string[] lines = textBox3.Text.Split(cr);
 			int index = 0;
 			string kept = "";
 			foreach(string line in lines)
@@ -649,10 +643,9 @@ namespace mylist2flvs
 				return;
 			}
 			rest("スレッドを開始します。");
-			string mylisturl = mylist;
 			//マイリストURL?の後に(クエリストリング) rss=2.0がついてるか確認して、なければつけて、URLを元に戻す。
 			char[] hatena = "?".ToCharArray();
-			string[] hatenalist = mylisturl.Split(hatena);
+			string[] hatenalist = mylist.Split(hatena);
 			// A URL with no '?' gets "?rss=2.0" added. A URL that already has any query string is
 			// used unchanged.
 			if (hatenalist.Length == 1) //rss=2.0以降が存在しない場合
