@@ -38,11 +38,6 @@ namespace mylist2flvs
 		public static string veurl_;
 		public static string fpath_;
 
-		private delegate void test2();
-		private delegate void test2_();
-		private delegate void test2_ce();
-		private delegate void test2_t();
-
 		public void bg1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
 		{
 			// A DoWork handler is added on every start, so one run can call this several times.
@@ -499,7 +494,7 @@ namespace mylist2flvs
 		{
 			try
 			{
-				this.Invoke(new Form1.test2(this.invoke));
+				this.Invoke(new MethodInvoker(this.invoke));
 			}
 			catch (Exception ex)
 			{
@@ -533,7 +528,7 @@ namespace mylist2flvs
 		{
 			try
 			{
-				this.Invoke(new Form1.test2_t(this.invoke_t));
+				this.Invoke(new MethodInvoker(this.invoke_t));
 			}
 			catch (Exception ex)
 			{
@@ -558,7 +553,7 @@ namespace mylist2flvs
 		{
 			try
 			{
-				this.Invoke(new Form1.test2_ce(this.invoke_ce));
+				this.Invoke(new MethodInvoker(this.invoke_ce));
 			}
 			catch (Exception ex)
 			{
@@ -587,7 +582,7 @@ namespace mylist2flvs
 		{
 			try
 			{
-				this.Invoke(new Form1.test2_(this.invoke_));
+				this.Invoke(new MethodInvoker(this.invoke_));
 			}
 			catch (Exception ex)
 			{
