@@ -811,12 +811,10 @@ namespace mylist2flvs
 				// Mono always answers false here, so the answer is not waited on: a failed start has
 				// already thrown from Process.Start.
 				process.WaitForInputIdle();
-					{
-						//起動成功ならこちら終了
-						//システムに終了要求を送信
-						this.Close();
-						Application.Exit();
-					}
+				//起動成功ならこちら終了
+				//システムに終了要求を送信
+				this.Close();
+				Application.Exit();
 				}
 				catch (Exception ex)
 				{
