@@ -363,6 +363,7 @@ namespace mylist2flvs
 			int bytesread;
 			int allread = 0;
 			int n = 0;
+			bool complete = false;
 			try
 			{
 				while ((bytesread = stre.Read(bytes, 0, bytes.Length)) > 0)
@@ -375,14 +376,8 @@ namespace mylist2flvs
 						rest_("受信合計: " + ((float)allread / 1024 / 1024).ToString() + " MB");
 						n = 0;
 					}
-					// On cancel the partial file is deleted. Otherwise the next run would find it and
-					// skip it as already downloaded.
 					if (cancel_ == 1)
 					{
-						invoke_check = 0;
-						fst.Close();
-						stre.Close();
-						File.Delete(fpath_);
 						return;
 					}
 				}
@@ -391,22 +386,23 @@ namespace mylist2flvs
 				{
 					throw new IOException("受信が途中で終わりました。");
 				}
+				complete = true;
 			}
-			catch
+			finally
 			{
-				// A dropped connection or a failed read leaves a partial file; it is deleted like a
-				// cancelled one, and flvd's caller reports the failure.
+				// Resets the progress line state so the next file's first progress message adds a new
+				// line instead of replacing one.
 				invoke_check = 0;
 				fst.Close();
 				stre.Close();
-				File.Delete(fpath_);
-				throw;
+				// A cancel, a dropped connection or a failed read leaves a partial file. It is deleted,
+				// or the next run would find it and skip it as already downloaded; flvd's caller
+				// reports a failure.
+				if (!complete)
+				{
+					File.Delete(fpath_);
+				}
 			}
-			// Resets the progress line state so the next file's first progress message adds a new
-			// line instead of replacing one.
-			invoke_check = 0;
-			fst.Close();
-			stre.Close();
 		}
 
 		//flv取得
@@ -688,15 +684,17 @@ namespace mylist2flvs
 			catch (XmlException ex)
 			{
 				// The URL answered with a page that is not a feed.
-				reader.Close();
 				rest(ex.Message);
 				rest("スレッドが終了しました。");
 				rest_t("ダウンロード（Enterキーで開始）");
 				rest_ce("");
 				return;
 			}
-			// Closing gives the connection back; an open one holds one of the two per server.
-			reader.Close();
+			finally
+			{
+				// Closing gives the connection back; an open one holds one of the two per server.
+				reader.Close();
+			}
 			XmlNodeList nodes = doc.GetElementsByTagName("item"); //itemタグを取得
 			int itemNum = 0;
 			int itemNumtx = 0;
